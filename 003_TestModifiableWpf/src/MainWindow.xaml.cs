@@ -150,6 +150,9 @@ namespace TestModifiableWpf
         }
     }
 
+    /// <summary>
+    /// This is a test data class
+    /// </summary>
     public class Data
     {
         public UInt64 Something;
