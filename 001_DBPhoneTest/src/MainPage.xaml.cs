@@ -14,21 +14,24 @@ namespace DBPhoneTest
 
 		private void Run_Click(object sender, RoutedEventArgs e)
 		{
-			// Run only exercises Sterling; the Silverlight and Ninja runners have no button
-			// calling them.
+			RunSilverlightDatabase1();
 			RunSterlingDatabase1();
+			RunNinjaDatabase1();
 		}
 
 		private void Run2_Click(object sender, RoutedEventArgs e)
 		{
-			// Reads throw unless Run has stored 200 Sterling contacts since the last Reset.
+			// Reads throw unless Run has stored 200 contacts in each database since the last Reset.
+			RunSilverlightDatabase2();
 			RunSterlingDatabase2();
+			RunNinjaDatabase2();
 		}
 
 		private void Reset_Click(object sender, RoutedEventArgs e)
 		{
-			// Clears Sterling's data only.
+			App.SilverlightDatabase.Reset();
 			App.SterlingDatabase.Reset();
+			App.NinjaDatabase.Reset();
 		}
 
 		/// <summary>
@@ -41,6 +44,9 @@ namespace DBPhoneTest
 
 			fromTime = App.SterlingDatabase.Store_100_items();
 			this.time5.Text = $"{fromTime.TotalMilliseconds} ms";
+
+			fromTime = App.SterlingDatabase.Read_all_items_200();
+			this.time6.Text = $"{fromTime.TotalMilliseconds} ms";
 		}
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace DBPhoneTest.DataAccess.Sterling
 		/// </summary>
 		public override string Name => "ItemDatabase";
 
-		protected override List<ITableDefinition> _RegisterTables()
+		protected override List<ITableDefinition> RegisterTables()
 		{
 			return new List<ITableDefinition>
 			{
