@@ -24,11 +24,11 @@ namespace System.Windows
 		public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
 		/// <summary>
-		/// Gives the exception to UnhandledException; true when a handler marked it handled.
+		/// Raises UnhandledException; true when a handler marked the exception handled.
 		/// </summary>
-		internal bool Handle(Exception exception)
+		internal bool Handle()
 		{
-			var args = new ApplicationUnhandledExceptionEventArgs(exception);
+			var args = new ApplicationUnhandledExceptionEventArgs();
 			UnhandledException?.Invoke(this, args);
 			return args.Handled;
 		}
@@ -39,19 +39,12 @@ namespace System.Windows
 		public static void LoadComponent(object component, Uri resourceLocator)
 		{
 			var parts = resourceLocator.OriginalString.TrimStart('/').Split(";component/");
-			XamlLoader.Load(component, XamlLoader.Read(Assembly.Load(parts[0]), parts[1]));
+			XamlLoader.Load(component, component, XamlLoader.Read(Assembly.Load(parts[0]), parts[1]));
 		}
 	}
 
 	public class ApplicationUnhandledExceptionEventArgs : EventArgs
 	{
-		public ApplicationUnhandledExceptionEventArgs(Exception exception)
-		{
-			ExceptionObject = exception;
-		}
-
-		public Exception ExceptionObject { get; }
-
 		public bool Handled { get; set; }
 	}
 

@@ -52,9 +52,9 @@ namespace System.Windows.Controls
 			{
 				Click?.Invoke(this, new RoutedEventArgs());
 			}
-			catch (Exception exception)
+			catch (Exception)
 			{
-				if (!Application.Current.Handle(exception))
+				if (!Application.Current.Handle())
 					throw;
 			}
 		}

@@ -27,9 +27,9 @@ namespace Microsoft.Phone.Controls
 				var page = XamlLoader.Read(assembly, source.OriginalString.TrimStart('/')).Attribute(XamlLoader.s_x + "Class").Value;
 				Content = Activator.CreateInstance(assembly.GetType(page, true));
 			}
-			catch (Exception exception)
+			catch (Exception)
 			{
-				NavigationFailed?.Invoke(this, new NavigationFailedEventArgs(exception));
+				NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
 				throw;
 			}
 			Navigated?.Invoke(this, new NavigationEventArgs());
@@ -46,12 +46,6 @@ namespace System.Windows.Navigation
 
 	public class NavigationFailedEventArgs : EventArgs
 	{
-		public NavigationFailedEventArgs(Exception exception)
-		{
-			Exception = exception;
-		}
-
-		public Exception Exception { get; }
 	}
 }
 

@@ -19,12 +19,10 @@ namespace System.Windows
 				return XElement.Load(stream);
 		}
 
-		internal static void Load(object component, XElement root)
-		{
-			Apply(component, component, root);
-		}
-
-		static void Apply(object component, object target, XElement element)
+		/// <summary>
+		/// Sets the element's attributes on the target and builds its children; events and names go to the component.
+		/// </summary>
+		internal static void Load(object component, object target, XElement element)
 		{
 			foreach (var attribute in element.Attributes())
 			{
@@ -66,7 +64,7 @@ namespace System.Windows
 			var clr = xmlns.StartsWith("clr-namespace:") ? xmlns.Substring("clr-namespace:".Length).Split(";assembly=") : new[] { "System.Windows.Controls" };
 			var type = $"{clr[0]}.{element.Name.LocalName}" + (clr.Length > 1 ? $", {clr[1]}" : "");
 			var created = Activator.CreateInstance(Type.GetType(type, true));
-			Apply(component, created, element);
+			Load(component, created, element);
 			return created;
 		}
 	}
