@@ -47,9 +47,9 @@ namespace DBPhoneTest.DataAccess.Ninja
 
 		public void Reset()
 		{
-			var databse = new NinjaDb();
+			var database = new NinjaDb();
 			// Deletes the single list, so the next store starts empty.
-			databse.Delete(databse.DatabaseName);
+			database.Delete(database.DatabaseName);
 		}
 
 		#endregion
