@@ -68,13 +68,12 @@ namespace DBPhoneTest.DataAccess.Sterling
 			var fromTime = DateTime.Now;
 			// Only the key query is timed; the count check runs afterwards.
 			var keys = m_database.Query<Contact, int>().ToList();
-			var items = keys.Select((key) => key);
 			var results = DateTime.Now.Subtract(fromTime);
 
-			if (items.ToList().Count.Equals(200))
+			if (keys.Count.Equals(200))
 				return results;
 			else
-				throw new System.Reflection.AmbiguousMatchException($"Did not find 200 contacts, found {items.ToList().Count} contacts");
+				throw new System.Reflection.AmbiguousMatchException($"Did not find 200 contacts, found {keys.Count} contacts");
 		}
 
 		public void Reset()
