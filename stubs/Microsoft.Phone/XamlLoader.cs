@@ -34,9 +34,9 @@ namespace System.Windows
 				if (attribute.Name.Namespace != XNamespace.None)
 					continue;
 				var property = target.GetType().GetProperty(name);
-				var handled = target.GetType().GetEvent(name);
-				if (handled != null)
-					handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, component,
+				var eventInfo = target.GetType().GetEvent(name);
+				if (eventInfo != null)
+					eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component,
 						component.GetType().GetMethod(attribute.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)));
 				else if (property != null)
 					property.SetValue(target, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, attribute.Value) : attribute.Value);
